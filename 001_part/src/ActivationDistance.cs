@@ -8,7 +8,7 @@ public class ActivationDistance : MonoBehaviour {
 	
     public Transform target;  //A reference to our player’s transform
 	 public MarineTroopHitDownRun marinactivate;
-	 public PatrolBehavior patroling;//our patrol behavior
+	 public PatrolJavaScript patroling;//our patrol behavior
     public int enemyActivationDistance; //A public, editable value of the distance we want the enemy to activate within
 	// Use this for initialization
 	void Start () {

@@ -219,7 +219,7 @@ public class MarineTroopHitDownRun : MonoBehaviour {
 							if(!isZombieHit)
 							{
 							isZombieHit = true;
-							Invoke("ZombieHitPlayer",1.3f);
+							Invoke("SoliderHitPlayer",1.3f);
 							}
 							
 							}
@@ -245,6 +245,12 @@ public class MarineTroopHitDownRun : MonoBehaviour {
     private void SoliderHitPlayer()
     {
 	    PlayAudioClip(zombieAttack1, transform.position, 0.7f);
+    }
+    
+    private void ZombieRun()
+    {
+	    model.animation.CrossFade(moveAnim.name);
+	    audio.PlayOneShot(zombieFootStep);
     }
     
     private void ReloadAnimStop()

@@ -5,7 +5,7 @@ using Boo.Lang;
 [Serializable]
 public class CodeActivation : MonoBehaviour {
 	public PatrolJavaScript patrolScript;
-	public StaticEnemyAI AIscript;
+	public MarineTroopHitDownRun AIscript;
 	public Transform enemy;
 	public Transform player;
 	public float ZombiActivation = 10;
