@@ -110,6 +110,10 @@ public struct Quaternion {
 		float m = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
 		return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
 	}
+
+	public override string ToString() {
+		return string.Format("({0:F2}, {1:F2}, {2:F2}, {3:F2})", x, y, z, w);
+	}
 }
 
 public static class Mathf {
