@@ -34,6 +34,11 @@ public abstract class Play {
 		for (int i = 0; i < count; i++) Host.Frame();
 	}
 
+	// Runs frames until done, for at most 100 seconds of game time.
+	protected static void FramesUntil (System.Func<bool> done) {
+		for (int i = 0; i < 6000 && !done(); i++) Host.Frame();
+	}
+
 	// Clicks the middle of the button drawn last frame with that style index or texture, then runs
 	// one frame more, as the example's click does.
 	protected static void Click (string button) {
