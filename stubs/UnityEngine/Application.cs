@@ -33,7 +33,7 @@ public static class Application {
 	}
 }
 
-public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0, InversedLarge = 1, Small = 2, InversedSmall = 3 }
+public enum AndroidActivityIndicatorStyle { Large = 0, InversedSmall = 3 }
 
 public static class Handheld {
 	static AndroidActivityIndicatorStyle style;

@@ -42,7 +42,6 @@ public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
 public class AnimationState {
-	public string name;
 	public WrapMode wrapMode;
 	public int layer;
 	public float speed = 1f;
@@ -55,7 +54,7 @@ public class Animation : Behaviour, IEnumerable {
 
 	public AnimationState this[string name] {
 		get {
-			if (!states.ContainsKey(name)) states[name] = new AnimationState { name = name };
+			if (!states.ContainsKey(name)) states[name] = new AnimationState();
 			return states[name];
 		}
 	}
