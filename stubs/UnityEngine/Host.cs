@@ -71,19 +71,19 @@ public static class Host {
 			b.started = true;
 			Send(b, "Start");
 		}
-		foreach (MonoBehaviour b in Behaviours().Where(b => b.started)) Send(b, "Update");
-		foreach (var p in pending.Where(p => p.Item2 <= clock + 1e-6).ToList()) {
+		SendToStarted("Update");
+		foreach (var p in pending.Where(p => Due(p.Item2)).ToList()) {
 			pending.Remove(p);
 			if (p.Item1.gameObject.destroyed) continue;
 			if (p.Item3 != null) Send(p.Item1, p.Item3);
 			else if (p.Item1.gameObject.active) Step(p.Item1, p.Item4);
 		}
-		foreach (MonoBehaviour b in Behaviours().Where(b => b.started)) Send(b, "LateUpdate");
+		SendToStarted("LateUpdate");
 		drawn.Clear();
-		foreach (MonoBehaviour b in Behaviours().Where(b => b.started)) Send(b, "OnGUI");
+		SendToStarted("OnGUI");
 		click = null;
 		key = null;
-		foreach (var d in doomed.Where(d => d.Item2 <= clock + 1e-6).ToList()) {
+		foreach (var d in doomed.Where(d => Due(d.Item2)).ToList()) {
 			doomed.Remove(d);
 			GameObject o = d.Item1 as GameObject;
 			if (o != null) objects.Remove(o);
@@ -99,6 +99,14 @@ public static class Host {
 
 	static List<MonoBehaviour> Behaviours() {
 		return Live().SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
+	}
+
+	static void SendToStarted(string message) {
+		foreach (MonoBehaviour b in Behaviours().Where(b => b.started)) Send(b, message);
+	}
+
+	static bool Due(double at) {
+		return at <= clock + 1e-6;
 	}
 
 	internal static void Awake(Component component) {
