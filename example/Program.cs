@@ -17,7 +17,7 @@ public static class Program {
 	static int repeats;
 
 	public static void Main () {
-		Host.Reset(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Game", "PlayerPrefs.txt"));
+		Host.Reset(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "Game", "PlayerPrefs.txt"));
 		Host.onLog = Print;
 		Levels.Register();
 		Console.WriteLine(Help);
@@ -48,17 +48,21 @@ public static class Program {
 	static void Command (string[] word) {
 		if (word.Length == 0) return;
 		float[] number = word.Skip(1).Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out float n) ? n : 0).ToArray();
+		string name = string.Join(" ", word.Skip(1));
 		switch (word[0]) {
 		case "frames": for (int i = 0; i < (int)number[0]; i++) Host.Frame(); break;
 		case "click": Host.Click(number[0], number[1]); Host.Frame(); Host.Frame(); break;
 		case "key": Host.Key((KeyCode)Enum.Parse(typeof(KeyCode), word[1], true)); Host.Frame(); Host.Frame(); break;
 		case "show": Show(); break;
-		case "inspect": Inspect(Find(word[1])); break;
+		case "inspect": Inspect(Find(name)); break;
 		case "set": Set(word[1], word[2]); break;
-		case "move": Find(word[1]).transform.position = new Vector3(number[1], number[2], number[3]); break;
-		case "destroy": UnityEngine.Object.Destroy(Find(word[1])); break;
+		case "move":
+			int n = number.Length;
+			Find(string.Join(" ", word.Skip(1).Take(n - 3))).transform.position = new Vector3(number[n - 3], number[n - 2], number[n - 1]);
+			break;
+		case "destroy": UnityEngine.Object.Destroy(Find(name)); break;
 		case "hit":
-			PatrolJavaScript patrol = Find(word[1]).GetComponent<PatrolJavaScript>();
+			PatrolJavaScript patrol = Find(name).GetComponent<PatrolJavaScript>();
 			patrol.PlayAudioClipAnimalHit(patrol.roar4LegsSound, patrol.transform.position, 1);
 			break;
 		case "load": Host.Load((int)number[0]); break;
