@@ -39,6 +39,7 @@ public class EnemyTests : Play {
 		FramesUntil(() => GamePlay.playerHealth < 1000);
 		Assert.Equal(0, GamePlay.playerHealth);
 		Frames(60);
+		Assert.Equal(0, GamePlay.playerHealth);
 		Assert.False(MarineTroopHitDownRun.isEnemyHitDown);
 	}
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -7,6 +8,11 @@ public class GamePlayTests : Play {
 	public void HudDrawsPauseShootZoomAndHealthAndFollowsSoundOn () {
 		Load(1);
 		Assert.True(Drew("texPause") && Drew("shootTex") && Drew("zoomTex") && Drew("clockFG") && Drew("clockBG"));
+		float full = Host.drawn.First(d => d.text == "clockFG").rect.width;
+		Assert.True(full > 0);
+		GamePlay.playerHealth = 500;
+		Frames(1);
+		Assert.Equal(full / 2, Host.drawn.First(d => d.text == "clockFG").rect.width, 3);
 		Assert.Equal(1, AudioListener.volume);
 		PlayerPrefs.SetString("SoundOn", "False");
 		Load(1);
@@ -15,6 +21,7 @@ public class GamePlayTests : Play {
 
 	[Fact]
 	public void PauseStopsTimeAndResumeRestartAndMenuLeaveIt () {
+		PlayerPrefs.SetString("SoundOn", "False");
 		Load(1);
 		GamePlay.score = 5;
 		Click("texPause");
@@ -25,6 +32,7 @@ public class GamePlayTests : Play {
 		Assert.Equal("5", Saved("bestscore"));
 		Click("4");
 		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(0, AudioListener.volume);
 		Assert.True(Object("Player").GetComponent<GunHanddle>().enabled);
 		Press(KeyCode.Escape);
 		Assert.True(GamePlay.isPause);
@@ -74,8 +82,9 @@ public class GamePlayTests : Play {
 		Assert.True(Drew("Head Shot:   2") && Drew("Body Shot:   3") && Drew("Kill:   1"));
 		Click("5");
 		Assert.Equal(2, Logged("level 1 loaded"));
-		Assert.Equal(new[] { 0, 3, 0 }, new[] { Hit_Body.head_shot, Hit_Body.bodyshot, TimerClass.died });
+		Assert.Equal(new[] { 0, 0, 0 }, new[] { Hit_Body.head_shot, Hit_Body.bodyshot, TimerClass.died });
 		GamePlay.playerHealth = 0;
+		Hit_Body.bodyshot = 3;
 		Frames(1);
 		Click("6");
 		Assert.Equal(0, Application.loadedLevel);

@@ -19,6 +19,7 @@ public class MainMenuTests : Play {
 		Load(0);
 		Assert.Equal("False", Saved("MusicOn"));
 		Assert.Equal("True", Saved("SoundOn"));
+		Assert.Equal(0, AudioListener.volume);
 	}
 
 	[Fact]
@@ -68,6 +69,7 @@ public class MainMenuTests : Play {
 		Load(0);
 		Click("7");
 		Assert.True(Drew("helpimage"));
+		Assert.DoesNotContain(Host.log, l => l.StartsWith("open URL"));
 		Press(KeyCode.Space);
 		Assert.False(Drew("helpimage"));
 	}

@@ -21,12 +21,16 @@ public class PanelTests : Play {
 		Click("5");
 		Assert.False(GamePlay.mission_failed);
 		Assert.Equal(2, Logged("level 2 loaded"));
-		Assert.Equal(new[] { 0, 3, 0 }, new[] { Hit_Body.head_shot, Hit_Body.bodyshot, TimerClass.died });
+		Assert.Equal(new[] { 0, 0, 0 }, new[] { Hit_Body.head_shot, Hit_Body.bodyshot, TimerClass.died });
 		GamePlay.mission_failed = true;
+		Hit_Body.bodyshot = 3;
 		Frames(1);
 		Click("6");
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(0, Hit_Body.bodyshot);
+		Load(2);
+		Assert.True(Object("Player").activeSelf);
+		Assert.False(Drew("You can't hunt Crocodile"));
 	}
 
 	[Fact]
@@ -59,7 +63,7 @@ public class PanelTests : Play {
 	}
 
 	[Fact]
-	public void MissionThreeWinShowsWhenAchievedAndNextClearsIt () {
+	public void MissionThreeWinShowsWhenAchievedAndNextAndMenuClearIt () {
 		Load(3);
 		TimerClass.achieved = true;
 		Frames(30);
@@ -70,6 +74,10 @@ public class PanelTests : Play {
 		Click("2");
 		Assert.False(TimerClass.achieved);
 		Assert.Equal(4, Application.loadedLevel);
+		TimerClass.achieved = true;
+		Load(3);
+		Click("6");
+		Assert.False(TimerClass.achieved);
 	}
 
 	[Fact]
@@ -88,9 +96,9 @@ public class PanelTests : Play {
 
 	// Head shots, body shots and kills after each panel's button, from 2, 3 and 1.
 	[Theory]
-	[InlineData(1, "5", 0, 3, 0)]
+	[InlineData(1, "5", 0, 0, 0)]
 	[InlineData(1, "6", 0, 0, 0)]
-	[InlineData(2, "5", 0, 3, 0)]
+	[InlineData(2, "5", 0, 0, 0)]
 	[InlineData(3, "5", 0, 0, 0)]
 	[InlineData(4, "6", 0, 0, 0)]
 	public void EachPanelButtonResetsItsCounters (int level, string button, int head, int body, int died) {

@@ -27,6 +27,7 @@ public class ActivationDistance : MonoBehaviour {
 		else
 	{patroling.enabled=true;
 	marinactivate.enabled=false;
+	CancelInvoke("delay");
 }
 	}
 void delay()

@@ -103,6 +103,7 @@ void Start () {
 		Time.timeScale = 1;
 		isRedarShowing = false;
 		levelClearEscPressed  =false;
+		mission_failed = false;
 		score=0;
 	
 		loadResources();
@@ -122,6 +123,8 @@ void Start () {
         
       btnHealthX = SH*0.6F;
       btnHealthY = SH*0.005f;
+      // A full fill keeps the same 0.065 SH margin inside both ends of the frame.
+      clockFGMaxWidth = SH*0.47F;
       // Only an exact "False" mutes. This write is not saved.
       if (PlayerPrefs.GetString("SoundOn")=="False")
   	  {
@@ -256,6 +259,7 @@ void Start () {
 		Application.LoadLevel (Application.loadedLevel);
 		TimerClass.died = 0;
 		Hit_Body.head_shot = 0;
+		Hit_Body.bodyshot = 0;
 			}
 				if(GUI.Button (new Rect((Screen.width*0.2f),(Screen.height*0.83f),(Screen.width*0.25f),(Screen.height*0.175f)), string.Empty, guiSkin.customStyles[6]))
 			{
@@ -290,6 +294,7 @@ void Start () {
         if (isPause == true || playerHealth <= 0)
 		return;
 		
+        newBarWidth = clockFGMaxWidth * playerHealth / 1000f;
         // The height works out to -0.42 × btnHealthHeight, about -30 for a bar 72 pixels high.
         GUI.DrawTexture(new Rect(SH * 0.665F, SH * 0.07f + SH * 0.04f * 0.15f, newBarWidth, btnHealthHeight - (btnHealthHeight*1.42f)), clockFG);
         GUI.DrawTexture(new Rect(btnHealthX, btnHealthY, btnHealthWidth, btnHealthHeight), clockBG);
@@ -320,7 +325,7 @@ void Start () {
 			
 				if(GUI.Button (new Rect((Screen.width*0.35f),(Screen.height*0.25f),(Screen.width*0.2f),(Screen.height*0.15f)), string.Empty, guiSkin.customStyles[4]))
 				{
-					AudioListener.volume = 1;
+					AudioListener.volume = PlayerPrefs.GetString("SoundOn")=="False" ? 0 : 1;
 					isReadarShow=false;
 					isGamePaused = false; 
 					isPause = false;

@@ -71,6 +71,7 @@ public class Level2_failed : MonoBehaviour {
 				// the new scene.
 				TimerClass.died = 0;
 				Hit_Body.head_shot = 0;
+				Hit_Body.bodyshot = 0;
 				
 			}
 		

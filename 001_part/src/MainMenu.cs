@@ -117,6 +117,7 @@ public class MainMenu : MonoBehaviour {
 		 if (PlayerPrefs.GetString("MusicOn")=="False")
 		{
 		    		PlayerPrefs.SetString("MusicOn","False");//music off
+				AudioListener.volume = 0;
 				PlayerPrefs.Save();
 		}
          else
@@ -129,6 +130,7 @@ public class MainMenu : MonoBehaviour {
 		 if (PlayerPrefs.GetString("SoundOn")=="False")
 		{
 		    		PlayerPrefs.SetString("SoundOn","False");//soundon off
+				AudioListener.volume = 0;
 				PlayerPrefs.Save();
 		}
          else
@@ -182,7 +184,7 @@ public class MainMenu : MonoBehaviour {
 			
 			if (myTimer <= 4) 
 			{			
-				black= true;	green=false;	
+				black= true;	blue=false;	
 			}
 			
 		
@@ -354,7 +356,8 @@ public class MainMenu : MonoBehaviour {
 			
 			
 			
-			if(GUI.Button (new Rect((0), (Screen.height*0.83f +(Screen.height*bg_move)),  (Screen.width*0.25f), Screen.height*0.175f), string.Empty, guiSkin.customStyles[7]))
+			// Help stands just above share, in the same column.
+			if(GUI.Button (new Rect((0), (Screen.height*0.655f +(Screen.height*bg_move)),  (Screen.width*0.25f), Screen.height*0.175f), string.Empty, guiSkin.customStyles[7]))
 			{help = true;
 				
 			}

@@ -195,16 +195,17 @@ public class MarineTroopHitDownRun : MonoBehaviour {
 							 {
 							     isDrawBloodTexture = true;
 								isDrawBloodTexture1 = true;			
-										// Attack runs every frame in range, so each frame whose
-										// ray hits the player queues another blood_display and
-										// health call. Each health call costs 1000 health.
+										// Attack runs every frame in range, so a hit queues
+										// blood_display and health only while no health call is
+										// waiting. Each health call costs 1000 health.
+										if (!IsInvoking("health"))
+										{
 										Invoke("blood_display",1);							
 								Invoke("health",3);
+										}
 							
 								 
-							 }
 						
-							// This is checked for any collider the ray hits, not only the player.
 							if (mult == 0)
 							{
 							isZombieHitPlayer = true;
@@ -223,6 +224,7 @@ public class MarineTroopHitDownRun : MonoBehaviour {
 							}
 							
 							}
+							 }
 						}
 					}
 					

@@ -99,6 +99,7 @@ public class MissionOneWin : MonoBehaviour {
 								if (GUI.Button (new Rect (Screen.width * 0.375f, Screen.height * 0.83f, Screen.width * 0.25f, Screen.height * 0.175f), string.Empty, guiskin.customStyles [5])) {
 										TimerClass.died =0;
 										Hit_Body.head_shot =0;
+										Hit_Body.bodyshot = 0;
 										audio.enabled = true;
 										missioncomplete = false;
 										Application.LoadLevel (Application.loadedLevel);

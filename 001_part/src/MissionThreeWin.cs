@@ -48,8 +48,8 @@ public class MissionThreeWin : MonoBehaviour {
 				moveup = Mathf.Lerp(movete,0f,(0.5f * Time.fixedDeltaTime));	
 				size = Mathf.Lerp(size, 0.8f, (0.5f * Time.fixedDeltaTime));		
 			
-				// achieved is static and persists across scene loads, so the retry and next
-				// buttons clear it before loading.
+				// achieved is static and persists across scene loads, so each button clears it
+				// before loading.
 				if (TimerClass.achieved) {
 						player.SetActive (false);
 						other.SetActive (true);
@@ -83,6 +83,7 @@ public class MissionThreeWin : MonoBehaviour {
 						}
 			
 						if (GUI.Button (new Rect (0, Screen.height * 0.83f, Screen.width * 0.25f, Screen.height * 0.175f), string.Empty, guiskin.customStyles [6])) {
+								TimerClass.achieved = false;
 								audio.enabled = true;	
 								Application.LoadLevel (0);
 								TimerClass.died = 0;

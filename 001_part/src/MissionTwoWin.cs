@@ -95,6 +95,7 @@ public class MissionTwoWin : MonoBehaviour {
 										audio.enabled = true;
 										missioncomplete = false;
 										Hit_Body.head_shot = 0;
+										Hit_Body.bodyshot = 0;
 										TimerClass.died = 0;
 										Application.LoadLevel (Application.loadedLevel);
 								}

@@ -73,8 +73,7 @@ public static class Host {
 		}
 		SendToStarted("Update");
 		foreach (var p in pending.Where(p => Due(p.Item2)).ToList()) {
-			pending.Remove(p);
-			if (p.Item1.gameObject.destroyed) continue;
+			if (!pending.Remove(p) || p.Item1.gameObject.destroyed) continue;
 			if (p.Item3 != null) Send(p.Item1, p.Item3);
 			else if (p.Item1.gameObject.active) Step(p.Item1, p.Item4);
 		}
@@ -124,6 +123,13 @@ public static class Host {
 		if (Method(b.GetType(), method) == null)
 			Log("error: Trying to Invoke method: " + b.GetType().Name + "." + method + " couldn't be called.");
 		else pending.Add(Tuple.Create(b, clock + delay, method, (IEnumerator)null));
+	}
+
+	// Tells whether a call of that method is waiting, and drops every such call when cancel is set.
+	internal static bool Pending(MonoBehaviour b, string method, bool cancel) {
+		bool waiting = pending.Any(p => p.Item1 == b && p.Item3 == method);
+		if (cancel) pending.RemoveAll(p => p.Item1 == b && p.Item3 == method);
+		return waiting;
 	}
 
 	// Runs a coroutine to its next yield; WaitForSeconds waits in scaled time, anything else a frame.

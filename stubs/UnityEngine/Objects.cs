@@ -109,6 +109,14 @@ public class MonoBehaviour : Behaviour {
 		Host.Invoke(this, methodName, time);
 	}
 
+	public bool IsInvoking(string methodName) {
+		return Host.Pending(this, methodName, false);
+	}
+
+	public void CancelInvoke(string methodName) {
+		Host.Pending(this, methodName, true);
+	}
+
 	public void StartCoroutine(IEnumerator routine) {
 		Host.Step(this, routine);
 	}
