@@ -16,6 +16,7 @@ public class GameControllerTests : Play {
 
 	[Fact]
 	public void PauseStopsTimeAndAudioAndHidesTheControls () {
+		PlayerPrefs.SetString("SoundOn", "False");
 		Load(5);
 		Click("11");
 		Assert.Equal(0, Time.timeScale);
@@ -24,6 +25,7 @@ public class GameControllerTests : Play {
 		Assert.Equal(1, PlayerPrefs.GetInt("Pause"));
 		Click("13");
 		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(0, AudioListener.volume);
 		Assert.True(Object("HUD").GetComponent<AudioSource>().enabled);
 		Assert.True(Object("Disable_Control").activeSelf && Object("Polygon").activeSelf);
 		Press(KeyCode.Escape);

@@ -14,7 +14,12 @@ public class CodeActivation : MonoBehaviour {
 	}
 
 	public virtual void Update () {
-		player = GameObject.FindWithTag("Player").transform;
+		// FindWithTag skips an inactive player, as after a win or a death.
+		GameObject playerObject = GameObject.FindWithTag("Player");
+		if(playerObject == null) {
+			return;
+		}
+		player = playerObject.transform;
 		// Once the player comes within ZombiActivation units, patrol stops and the attack script
 		// takes over. Nothing here switches back.
 		if(Vector3.Distance(player.position, enemy.position) <= ZombiActivation){

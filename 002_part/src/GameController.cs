@@ -123,7 +123,7 @@ public class GameController : MonoBehaviour {
 			GUI.DrawTexture(new Rect(Screen.width * 0.24f, Screen.height * 0.25f, Screen.width * 0.6f, (Screen.height * 0.45f)), pause);
 	        // Resume restores the time scale, the audio and the controls hidden above.
 	        if(GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.75f, Screen.width * 0.15f, (Screen.height * 0.08f)), string.Empty, guiSkin.customStyles[13])) {
-				AudioListener.volume = (Single)(1);
+				AudioListener.volume = (Single)(PlayerPrefs.GetString("SoundOn") == "False" ? 0 : 1);
 				isPause = false;
 				Time.timeScale = (Single)(1);
 				this.audio.enabled = true;
@@ -131,7 +131,7 @@ public class GameController : MonoBehaviour {
 				Polygon.SetActive(true);
 			}
 			if(GUI.Button(new Rect(Screen.width * 0.47f, Screen.height * 0.75f, Screen.width * 0.15f, (Screen.height * 0.08f)), string.Empty, guiSkin.customStyles[12])) {
-				AudioListener.volume = (Single)(1);
+				AudioListener.volume = (Single)(PlayerPrefs.GetString("SoundOn") == "False" ? 0 : 1);
 				Score = 0;
 				// Load only shows the Android activity indicator; the level reload follows in the
 				// same call.

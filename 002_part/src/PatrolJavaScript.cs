@@ -107,7 +107,7 @@ public class PatrolJavaScript : MonoBehaviour {
 	}
 
 	public virtual void LateUpdate () {
-		this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
+		this.transform.position = new Vector3(this.transform.position.x, enemyHeight, this.transform.position.z);
 	}
 
 	public virtual void Main () {
