@@ -94,14 +94,14 @@ public class PanelTests : Play {
 		Assert.True(Object("Player").activeSelf);
 	}
 
-	// Head shots, body shots and kills after each panel's button, from 2, 3 and 1.
+	// Each panel button clears head shots, body shots and kills, set here to 2, 3 and 1.
 	[Theory]
-	[InlineData(1, "5", 0, 0, 0)]
-	[InlineData(1, "6", 0, 0, 0)]
-	[InlineData(2, "5", 0, 0, 0)]
-	[InlineData(3, "5", 0, 0, 0)]
-	[InlineData(4, "6", 0, 0, 0)]
-	public void EachPanelButtonResetsItsCounters (int level, string button, int head, int body, int died) {
+	[InlineData(1, "5")]
+	[InlineData(1, "6")]
+	[InlineData(2, "5")]
+	[InlineData(3, "5")]
+	[InlineData(4, "6")]
+	public void EachPanelButtonResetsItsCounters (int level, string button) {
 		Load(level);
 		DestroyEnemies();
 		TimerClass.achieved = Timer_Class4.achieved = true;
@@ -110,6 +110,6 @@ public class PanelTests : Play {
 		Hit_Body.bodyshot = 3;
 		TimerClass.died = 1;
 		Click(button);
-		Assert.Equal(new[] { head, body, died }, new[] { Hit_Body.head_shot, Hit_Body.bodyshot, TimerClass.died });
+		Assert.Equal(new[] { 0, 0, 0 }, new[] { Hit_Body.head_shot, Hit_Body.bodyshot, TimerClass.died });
 	}
 }
