@@ -47,10 +47,10 @@ public class GameController : MonoBehaviour {
 		enemies = GameObject.FindGameObjectsWithTag("Enemy");
 		// This count is refreshed every frame in Update, so destroyed enemies drop off the
 		// display.
-		enemiesLeft = ((System.Array)enemies).Length;
+		enemiesLeft = enemies.Length;
 		Disable_Control.SetActive(true);
 		isPlayerDestroyed = false;
-		Time.timeScale = (Single)(1);
+		Time.timeScale = 1;
 		Score = 0;
 		isPause = false;
 		playerHealth = 1000;
@@ -68,16 +68,16 @@ public class GameController : MonoBehaviour {
 		// left it.
 		if((Input.GetKeyDown(KeyCode.Escape)) && (!(playerHealth <= 0))) {
 			if(isPause) {
-				Time.timeScale = (Single)(0);
+				Time.timeScale = 0;
 				this.audio.enabled = false;
 			}
 			else {
-				Time.timeScale = (Single)(1);
+				Time.timeScale = 1;
 				this.audio.enabled = true;
 			}
 		}
 		enemies = GameObject.FindGameObjectsWithTag("Enemy");
-		enemiesLeft = ((System.Array)enemies).Length;
+		enemiesLeft = enemies.Length;
 	}
 
 	public virtual void OnGUI () {
@@ -103,7 +103,7 @@ public class GameController : MonoBehaviour {
 			if((GUI.Button(new Rect(0, (Screen.height * 0.08f), (Screen.width * 0.04f), (Screen.height * 0.06f)), string.Empty, guiSkin.customStyles[11])) || (Input.GetKeyDown(KeyCode.Escape))) {
 				isPause = true;
 				this.audio.enabled = false;
-				Time.timeScale = (Single)(0);
+				Time.timeScale = 0;
 				// Pause_Ad is static, so the Pause flag is raised at most once while the app runs,
 				// even across reloads.
 				if(Pause_Ad) {
@@ -123,27 +123,27 @@ public class GameController : MonoBehaviour {
 			GUI.DrawTexture(new Rect(Screen.width * 0.24f, Screen.height * 0.25f, Screen.width * 0.6f, (Screen.height * 0.45f)), pause);
 	        // Resume restores the time scale, the audio and the controls hidden above.
 	        if(GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.75f, Screen.width * 0.15f, (Screen.height * 0.08f)), string.Empty, guiSkin.customStyles[13])) {
-				AudioListener.volume = (Single)(PlayerPrefs.GetString("SoundOn") == "False" ? 0 : 1);
+				AudioListener.volume = PlayerPrefs.GetString("SoundOn") == "False" ? 0 : 1;
 				isPause = false;
-				Time.timeScale = (Single)(1);
+				Time.timeScale = 1;
 				this.audio.enabled = true;
 				Disable_Control.SetActive(true);
 				Polygon.SetActive(true);
 			}
 			if(GUI.Button(new Rect(Screen.width * 0.47f, Screen.height * 0.75f, Screen.width * 0.15f, (Screen.height * 0.08f)), string.Empty, guiSkin.customStyles[12])) {
-				AudioListener.volume = (Single)(PlayerPrefs.GetString("SoundOn") == "False" ? 0 : 1);
+				AudioListener.volume = PlayerPrefs.GetString("SoundOn") == "False" ? 0 : 1;
 				Score = 0;
 				// Load only shows the Android activity indicator; the level reload follows in the
 				// same call.
 				StartCoroutine(Load());
-				Time.timeScale = (Single)(1);
+				Time.timeScale = 1;
 				this.audio.enabled = true;
 				isPause = false;
 				Application.LoadLevel(Application.loadedLevel);
 			}
 			if(GUI.Button(new Rect(Screen.width * 0.65f, Screen.height * 0.75f, Screen.width * 0.15f, (Screen.height * 0.08f)), string.Empty, guiSkin.customStyles[14])) {
 				StartCoroutine(Load());
-				Time.timeScale = (Single)(1);
+				Time.timeScale = 1;
 				this.audio.enabled = true;
 				isPause = false;
 				Application.LoadLevel(0);
@@ -151,7 +151,7 @@ public class GameController : MonoBehaviour {
 		}
 		// For GameOver
 		if(!(playerHealth > 0)) {
-			Time.timeScale = (Single)(0);
+			Time.timeScale = 0;
 			this.audio.enabled = false;
 			if(Score >= PlayerPrefs.GetInt("BestScore")) {
 				BestScore = Score;
@@ -161,7 +161,7 @@ public class GameController : MonoBehaviour {
 			Disable_Control.SetActive(false);
 			GUI.DrawTexture(new Rect(Screen.width * 0.24f, Screen.height * 0.25f, Screen.width * 0.6f, (Screen.height * 0.45f)), gameOver);
 			if(GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.75f, Screen.width * 0.15f, (Screen.height * 0.08f)), string.Empty, guiSkin.customStyles[12])) {
-				Time.timeScale = (Single)(1);
+				Time.timeScale = 1;
 				this.audio.enabled = true;
 				StartCoroutine(Load());
 				isPause = false;
@@ -169,7 +169,7 @@ public class GameController : MonoBehaviour {
 				Disable_Control.SetActive(true);
 			}
 			if(GUI.Button(new Rect(Screen.width * 0.65f, Screen.height * 0.75f, Screen.width * 0.15f, (Screen.height * 0.08f)), string.Empty, guiSkin.customStyles[14])) {
-				Time.timeScale = (Single)(1);
+				Time.timeScale = 1;
 				this.audio.enabled = true;
 				StartCoroutine(Load());
 				Application.LoadLevel(0);
@@ -189,7 +189,7 @@ public class GameController : MonoBehaviour {
 	public virtual IEnumerator Load () {
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.InversedSmall);
 		Handheld.StartActivityIndicator();
-		yield return new WaitForSeconds((Single)(0));
+		yield return new WaitForSeconds(0);
 	}
 
 	public virtual void Main () {

@@ -20,11 +20,11 @@ public class PatrolJavaScript : MonoBehaviour {
 	public virtual void PlayRandomWalkAnimation () {
 		// The integer Random.Range excludes its maximum, so any clip can be picked. An empty list
 		// fails.
-		this.animation.CrossFade(patrolWalkAnimationList[UnityEngine.Random.Range(0, patrolWalkAnimationList.GetLength(0))].name, 0.2f, (PlayMode)(PlayMode.StopAll));
+		this.animation.CrossFade(patrolWalkAnimationList[UnityEngine.Random.Range(0, patrolWalkAnimationList.Length)].name, 0.2f, PlayMode.StopAll);
 	}
 
 	public virtual void PlayRandomIdleAnimation () {
-		this.animation.CrossFade(patrolIdleAnimationList[UnityEngine.Random.Range(0, patrolIdleAnimationList.GetLength(0))].name, 0.2f, (PlayMode)(PlayMode.StopAll));
+		this.animation.CrossFade(patrolIdleAnimationList[UnityEngine.Random.Range(0, patrolIdleAnimationList.Length)].name, 0.2f, PlayMode.StopAll);
 		string soundState = PlayerPrefs.GetString("Sound Status");
 		// The idle sound plays when Sound Status is "False" or unset. Any other value stops it.
 		if(soundState == "False" || soundState == string.Empty) {
@@ -36,23 +36,23 @@ public class PatrolJavaScript : MonoBehaviour {
 	}
 
 	public virtual void PlayAudioClipAnimalHit (AudioClip clip, Vector3 position, float volume) {
-		GameObject gameObject = new GameObject("Animal Hit");
-		gameObject.transform.position = position;
-		AudioSource audioSource = (AudioSource) (gameObject.AddComponent(typeof(AudioSource)));
+		GameObject hitObject = new GameObject("Animal Hit");
+		hitObject.transform.position = position;
+		AudioSource audioSource = hitObject.AddComponent<AudioSource>();
 		audioSource.clip = clip;
-		audioSource.volume = (Single)(volume);
-		audioSource.minDistance = (Single)(150);
+		audioSource.volume = volume;
+		audioSource.minDistance = 150;
 		audioSource.Play();
 		// The temporary object lives exactly as long as the clip, so the sound finishes before
 		// removal.
-		GameObject.Destroy(gameObject, clip.length * 1.0f);
+		GameObject.Destroy(hitObject, clip.length);
 	}
 
 	public virtual void Start () {
 		patrolPointIndex = 0;
 		patrolBehaviorState = PatrolBehaviorState.MovingToNextPatrolPoint;
 		// This value is unused until arrival, when a real wait is drawn.
-		timeToWaitBeforeNextMove = (Single)(-1);
+		timeToWaitBeforeNextMove = -1;
 		PlayRandomWalkAnimation();
 	}
 
@@ -63,7 +63,7 @@ public class PatrolJavaScript : MonoBehaviour {
 	public virtual void ChooseNextDestination () {
 		patrolPointIndex++;
 		// Wraps to the first point so the route loops.
-		if(patrolPointIndex >= patrolPoints.GetLength(0)) {
+		if(patrolPointIndex >= patrolPoints.Length) {
 			patrolPointIndex = 0;
 		}
 	}
@@ -77,7 +77,7 @@ public class PatrolJavaScript : MonoBehaviour {
 		// The arrival radius is 5 units. The float Random.Range includes both ends, for example a
 		// 2–5 second pause.
 		if(((GetCurrentDestination() - this.transform.position)).magnitude < 5) {
-			timeToWaitBeforeNextMove = (Single)(UnityEngine.Random.Range(delayAtPatrolPointMin, delayAtPatrolPointMax));
+			timeToWaitBeforeNextMove = UnityEngine.Random.Range(delayAtPatrolPointMin, delayAtPatrolPointMax);
 			patrolBehaviorState = PatrolBehaviorState.WaitingForNextMove;
 			PlayRandomIdleAnimation();
 		}
