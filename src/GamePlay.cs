@@ -139,8 +139,8 @@ void Start () {
 		gunHanddle =GetComponent<GunHanddle>();
 		// Needs a scene object named AdmobVNTISInterstitialObject carrying an
 		// AdmobVNTIS_Interstitial component.
-		GameObject mXX = GameObject.Find("AdmobVNTISInterstitialObject");
-		interstitialAd = (AdmobVNTIS_Interstitial)mXX.GetComponent("AdmobVNTIS_Interstitial");
+		GameObject interstitialObject = GameObject.Find("AdmobVNTISInterstitialObject");
+		interstitialAd = (AdmobVNTIS_Interstitial)interstitialObject.GetComponent("AdmobVNTIS_Interstitial");
 }
 
     void loadResources()
@@ -187,7 +187,7 @@ void Start () {
 		  if (isTextureFireZoom==false)
 		 {
       // The shoot icon is a fixed 200×200 pixels at every resolution.
-      GUI.DrawTexture(new Rect(new Rect(Screen.width - 200, Screen.height * 0.64f, 200f, 200f)), shootTex);     //  shootTex
+      GUI.DrawTexture(new Rect(Screen.width - 200, Screen.height * 0.64f, 200f, 200f), shootTex);     //  shootTex
             GUI.DrawTexture(new Rect(Screen.width * 0.85f, Screen.height * 0.47f, Screen.width * 0.1f, Screen.height * 0.15f), zoomTex);       // zoomTex
 		  }
         }
@@ -209,7 +209,6 @@ void Start () {
 			if (isDeathAds)
 			{
 				interstitialAd.showInterstitial();
-				isDeathAds=false;
 				isDeathAds=false;
 				Invoke("ShowAdds",1);
 			}
@@ -238,9 +237,9 @@ void Start () {
 						
 						
 						bg_move = Mathf.Lerp(bg_move,0.2f, 0.5f*Time.fixedDeltaTime);
-		movetexture = Mathf.Lerp(movetexture,0.2f-0.2f, 0.5f*Time.fixedDeltaTime);
-		movete = Mathf.Lerp(movete,0.2f-0.2f, 0.5f*Time.fixedDeltaTime);
-		moveup = Mathf.Lerp(movete,0.2f-0.2f, 0.5f*Time.fixedDeltaTime);
+		movetexture = Mathf.Lerp(movetexture,0f, 0.5f*Time.fixedDeltaTime);
+		movete = Mathf.Lerp(movete,0f, 0.5f*Time.fixedDeltaTime);
+		moveup = Mathf.Lerp(movete,0f, 0.5f*Time.fixedDeltaTime);
 		size = Mathf.Lerp(size,0.8f, 0.5f*Time.fixedDeltaTime);
 						player.SetActive(false);
 						GUI.DrawTexture(new Rect(0,0, Screen.width, Screen.height),mission);
@@ -413,7 +412,7 @@ void Start () {
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
         Handheld.StartActivityIndicator();
 		
-		yield return new WaitForSeconds(00f);
+		yield return new WaitForSeconds(0f);
 	}
 	
 }

@@ -205,16 +205,15 @@ public class MainMenu : MonoBehaviour {
 		// The factor grows with Time.fixedTime, and Mathf.Lerp clamps it at 1. At fixedTime 2 each
 		// call closes 20% of the gap, and from 10 s on the title snaps to 0.5.
 		neechay_ao= Mathf.Lerp(neechay_ao,0.5f,0.1f*Time.fixedTime);
-		// 0.2f-0.2f is 0, so these offsets ease toward zero and slide the buttons into their
-		// resting places.
-		bg_move = Mathf.Lerp(bg_move,0.2f-0.2f, 0.5f*Time.fixedDeltaTime);
-		movetexture = Mathf.Lerp(movetexture,0.2f-0.2f, 0.5f*Time.fixedDeltaTime);
-		movete = Mathf.Lerp(movete,0.2f-0.2f, 0.5f*Time.fixedDeltaTime);
-		moveup = Mathf.Lerp(movete,0.2f-0.2f, 0.5f*Time.fixedDeltaTime);
+		// These offsets ease toward zero and slide the buttons into their resting places.
+		bg_move = Mathf.Lerp(bg_move,0f, 0.5f*Time.fixedDeltaTime);
+		movetexture = Mathf.Lerp(movetexture,0f, 0.5f*Time.fixedDeltaTime);
+		movete = Mathf.Lerp(movete,0f, 0.5f*Time.fixedDeltaTime);
+		moveup = Mathf.Lerp(movete,0f, 0.5f*Time.fixedDeltaTime);
 
 		// The dialog scale eases from its start value toward 80% of the screen.
 		size = Mathf.Lerp(size,0.8f, 0.5f*Time.fixedDeltaTime);
-			GUI.DrawTexture (new Rect(Screen.width*0,Screen.height*0,Screen.width,Screen.height), BackgroundTexture);
+			GUI.DrawTexture (new Rect(0,0,Screen.width,Screen.height), BackgroundTexture);
 			
 			// bg fade animation
 	

@@ -123,7 +123,7 @@ public class MarineTroopHitDownRun : MonoBehaviour {
 				// Local forward is scaled by localSpeed, and multiplying by deltaTime makes it
 				// units per second. For example 5 * 0.02 = 0.1 units per frame.
 				Vector3 movedir = _me.TransformDirection(0, 0, localSpeed);
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + (movedir * Time.deltaTime));
+				rigidbody.MovePosition(rigidbody.position + (movedir * Time.deltaTime));
 		
 				if (!isZombieRun)
 				{
@@ -161,15 +161,14 @@ public class MarineTroopHitDownRun : MonoBehaviour {
 				_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(player.position - _me.position), Time.deltaTime * 9);
 				_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 				Vector3 movedir = _me.TransformDirection(0, 0, localSpeed);
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + (movedir * Time.deltaTime));
+				rigidbody.MovePosition(rigidbody.position + (movedir * Time.deltaTime));
 		
 				
 
 				// Direction 1 is the Y axis, so the capsule stands upright, with its centre
 				// shifted slightly forward.
 				model.GetComponent<CapsuleCollider>().direction = 1;
-				Vector3 attackVal = new Vector3(0, 1, 0.14f);
-				model.GetComponent<CapsuleCollider>().center = attackVal;
+				model.GetComponent<CapsuleCollider>().center = new Vector3(0, 1, 0.14f);
 					isZombieRun = false;
 					if(model.animation.IsPlaying(attackAnim.name))
 					{
@@ -184,9 +183,9 @@ public class MarineTroopHitDownRun : MonoBehaviour {
 						isDrawBloodTexture = true;
 					
 						Vector3 direction = player.transform.position - transform.position;
-						// Integer Range excludes the max, so mult is 0..4 and mult == 0 is a
+						// Integer Range excludes the max, so hitSoundRoll is 0..4 and 0 is a
 						// 1-in-5 chance per frame.
-						int mult = Random.Range(0, 5);
+						int hitSoundRoll = Random.Range(0, 5);
 						RaycastHit hit;
 						if (Physics.Raycast(transform.position+new Vector3 (0,0.1f,0), direction, out hit))
 						{
@@ -206,7 +205,7 @@ public class MarineTroopHitDownRun : MonoBehaviour {
 							
 								 
 						
-							if (mult == 0)
+							if (hitSoundRoll == 0)
 							{
 							isZombieHitPlayer = true;
 						

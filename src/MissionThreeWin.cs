@@ -65,9 +65,10 @@ public class MissionThreeWin : MonoBehaviour {
 				}
 			
 						GUI.DrawTexture (new Rect ((Screen.width * 0.2f), Screen.height * 0.2f, Screen.width * 0.35f, Screen.height * 0.25f), mission_complete);
-						// This line also draws the results card, offset by movetexture widths so
-						// it slides in from the right.
-						GUI.Label (new Rect ((Screen.width * 0.23f), Screen.height * 0.35f, Screen.width * 0.2f, Screen.height * 0.2f), "You hunt both Crocodile", guiskin.customStyles [7]);						GUI.DrawTexture (new Rect ((Screen.width * 0.6f) + (Screen.width * movetexture), Screen.height * 0.2f, Screen.width * 0.2f, Screen.height * 0.4f), results);
+						GUI.Label (new Rect ((Screen.width * 0.23f), Screen.height * 0.35f, Screen.width * 0.2f, Screen.height * 0.2f), "You hunt both Crocodile", guiskin.customStyles [7]);
+						// The results card is offset by movetexture widths, so it slides in from
+						// the right.
+						GUI.DrawTexture (new Rect ((Screen.width * 0.6f) + (Screen.width * movetexture), Screen.height * 0.2f, Screen.width * 0.2f, Screen.height * 0.4f), results);
 						GUI.Label (new Rect (((Screen.width * 0.63f) + (Screen.width * movetexture)), Screen.height * 0.4f, Screen.width * 0.2f, Screen.height * 0.2f), "Head Shot:   " + Hit_Body.head_shot, guiskin.customStyles [7]);
 						GUI.Label (new Rect (((Screen.width * 0.63f) + (Screen.width * movetexture)), Screen.height * 0.45f, Screen.width * 0.8f, Screen.height * 0.8f), "Body Shot:   " + Hit_Body.bodyshot, guiskin.customStyles [7]);	
 						GUI.Label (new Rect (((Screen.width * 0.63f) + (Screen.width * movetexture)), Screen.height * 0.5f, Screen.width * 0.8f, Screen.height * 0.8f), "Kill:   " + TimerClass.died, guiskin.customStyles [7]);
